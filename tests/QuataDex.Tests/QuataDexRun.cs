@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace QuataDex.Tests
+{
+    /// <summary>
+    /// QuataDex started as Program starts it (command line, host stand-in, frmMain), with what the
+    /// stand-ins log to standard error captured.
+    /// </summary>
+    internal sealed class QuataDexRun : IDisposable
+    {
+        public static readonly string DataFolder = Path.Combine(Path.GetDirectoryName(typeof(QuataDexRun).Assembly.Location), "../../../data");
+        public static readonly string Resource1 = Path.GetFullPath(Path.Combine(DataFolder, "Resource1"));
+
+        public readonly StringWriter Log = new StringWriter();
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "quatadex-test-" + Guid.NewGuid().ToString("N"));
+        public readonly frmMain Form;
+        private readonly TextWriter m_Error = Console.Error;
+
+        public string Ini
+        {
+            get { return Path.Combine(Folder, "local.ini"); }
+        }
+
+        public QuataDexRun(string iniText, params string[] args)
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(Ini, iniText ?? "[InfoRes]\nПример=" + Resource1 + "\nПусто=" + Folder + "\n");
+            Console.SetError(Log);
+            var allArgs = new string[args.Length + 1];
+            allArgs[0] = "/localini:\"" + Ini + "\"";
+            args.CopyTo(allArgs, 1);
+            Form = new frmMain(Program.Init(allArgs, new BRIDENIAShellLib.LegacyUI()));
+            Form.Show();
+            Pump();
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+            Console.SetError(m_Error);
+            Environment.SetEnvironmentVariable("LEGACYUI_PASSWORD", null);
+            Directory.Delete(Folder, true);
+        }
+
+        /// <summary>Lets queued messages and timers run.</summary>
+        public static void Pump(int milliseconds = 50)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            } while (DateTime.Now < end);
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+        }
+
+        public void Click(string item)
+        {
+            Get<ToolStripItem>(item).PerformClick();
+            Pump();
+        }
+
+        /// <summary>A key as the user presses it: menu shortcuts first, then the form's key preview.</summary>
+        public void Press(Keys keys)
+        {
+            var msg = Message.Create(Form.Handle, 0x0100, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
+            object[] args = { msg, keys };
+            var handled = (bool)typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
+            if (!handled)
+                typeof(frmMain).GetMethod("frmMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, new KeyEventArgs(keys) });
+            Pump();
+        }
+
+        /// <summary>Answers the next modal dialog with the result, after letting set it up; returns
+        /// its text when it came.</summary>
+        public Func<string> AnswerNextDialog(DialogResult result, Action<Form> setUp = null)
+        {
+            string text = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open == Form || !open.Modal) continue;
+                    timer.Stop();
+                    // Mono's message box draws its text itself.
+                    var message = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    text = open.Text + "|" + (message == null ? null : message.GetValue(open)) + "|" +
+                           string.Join("|", Array.ConvertAll(AllControls(open), c => c.Text));
+                    if (setUp != null) setUp(open);
+                    open.DialogResult = result;
+                    return;
+                }
+            };
+            timer.Start();
+            return () => text;
+        }
+
+        private static Control[] AllControls(Control parent)
+        {
+            var all = new System.Collections.Generic.List<Control>();
+            foreach (Control c in parent.Controls)
+            {
+                all.Add(c);
+                all.AddRange(AllControls(c));
+            }
+            return all.ToArray();
+        }
+
+        public string Handle
+        {
+            get { return Form.Handle.ToInt32().ToString(); }
+        }
+    }
+}
