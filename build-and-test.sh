@@ -2,7 +2,7 @@
 # Builds every part, the stand-ins, the examples and the tests, then runs the tests under Mono in Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build QuataDex.sln -nologo -v q
+dotnet build QuataDex.slnx -nologo -v q
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48" -name xunit.console.exe | head -n 1)
 export MONO_IOMAP=all
 log=$(mktemp)

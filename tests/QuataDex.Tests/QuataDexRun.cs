@@ -74,8 +74,11 @@ namespace QuataDex.Tests
             var msg = Message.Create(Form.Handle, 0x0100, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
             object[] args = { msg, keys };
             var handled = (bool)typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, args);
+            var e = new KeyEventArgs(keys);
             if (!handled)
-                typeof(frmMain).GetMethod("frmMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, new KeyEventArgs(keys) });
+                typeof(frmMain).GetMethod("frmMain_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Form, e });
+            if (!handled && !e.Handled)
+                typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { keys });
             Pump();
         }
 
@@ -104,6 +107,20 @@ namespace QuataDex.Tests
             return () => text;
         }
 
+        /// <summary>Types the file name into an open file dialog (Mono's) and clicks Open.</summary>
+        public static void PickFile(Form dialog, string file)
+        {
+            foreach (var control in AllControls(dialog))
+            {
+                var box = control as ComboBox;
+                if (box != null && box.GetType() == typeof(ComboBox) && box.DropDownStyle != ComboBoxStyle.DropDownList)
+                    box.Text = file;
+            }
+            foreach (var control in AllControls(dialog))
+                if (control is Button && control.Text == "Open")
+                    ((Button)control).PerformClick();
+        }
+
         private static Control[] AllControls(Control parent)
         {
             var all = new System.Collections.Generic.List<Control>();
@@ -113,6 +130,11 @@ namespace QuataDex.Tests
                 all.AddRange(AllControls(c));
             }
             return all.ToArray();
+        }
+
+        public CViewModules Modules
+        {
+            get { return Get<CViewModules>("viewModules"); }
         }
 
         public string Handle
