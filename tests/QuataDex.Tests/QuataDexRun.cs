@@ -83,7 +83,7 @@ namespace QuataDex.Tests
         }
 
         /// <summary>Answers the next modal dialog with the result, after letting set it up; returns
-        /// its text when it came.</summary>
+        /// its text when it came, and waits no more.</summary>
         public Func<string> AnswerNextDialog(DialogResult result, Action<Form> setUp = null)
         {
             string text = null;
@@ -104,7 +104,11 @@ namespace QuataDex.Tests
                 }
             };
             timer.Start();
-            return () => text;
+            return () =>
+            {
+                timer.Stop();
+                return text;
+            };
         }
 
         /// <summary>Types the file name into an open file dialog (Mono's) and clicks Open.</summary>
