@@ -14,6 +14,7 @@ namespace QuataDex.Tests
     {
         public static readonly string DataFolder = Path.Combine(Path.GetDirectoryName(typeof(QuataDexRun).Assembly.Location), "../../../data");
         public static readonly string Resource1 = Path.GetFullPath(Path.Combine(DataFolder, "Resource1"));
+        public static readonly string Reports = Path.GetFullPath(Path.Combine(DataFolder, "reports"));
 
         public readonly StringWriter Log = new StringWriter();
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "quatadex-test-" + Guid.NewGuid().ToString("N"));
@@ -86,13 +87,30 @@ namespace QuataDex.Tests
         /// its text when it came, and waits no more.</summary>
         public Func<string> AnswerNextDialog(DialogResult result, Action<Form> setUp = null)
         {
+            return AnswerNextDialog(result, setUp, Form);
+        }
+
+        private static readonly System.Collections.Generic.HashSet<Form> s_Answered = new System.Collections.Generic.HashSet<Form>();
+
+        public static Func<string> AnswerNextDialog(DialogResult result, Action<Form> setUp, Form main)
+        {
             string text = null;
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += delegate
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open == Form || !open.Modal) continue;
+                    if (open == main || !open.Modal || s_Answered.Contains(open)) continue;
+                    // A dialog shown again may be answered again.
+                    s_Answered.Add(open);
+                    EventHandler shownAgain = null;
+                    shownAgain = delegate
+                    {
+                        if (!open.Visible) return;
+                        s_Answered.Remove(open);
+                        open.VisibleChanged -= shownAgain;
+                    };
+                    open.VisibleChanged += shownAgain;
                     timer.Stop();
                     // Mono's message box draws its text itself.
                     var message = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
