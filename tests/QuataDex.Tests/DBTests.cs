@@ -96,7 +96,7 @@ namespace QuataDex.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form open in Application.OpenForms)
+                foreach (Form open in Application.OpenForms.OfType<DBForQuataDex.ReportViewForm>())
                 {
                     timer.Stop();
                     title = open.Text;
