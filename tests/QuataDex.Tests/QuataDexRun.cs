@@ -34,7 +34,7 @@ namespace QuataDex.Tests
             var allArgs = new string[args.Length + 1];
             allArgs[0] = "/localini:\"" + Ini + "\"";
             args.CopyTo(allArgs, 1);
-            Form = new frmMain(Program.Init(allArgs, new BRIDENIAShellLib.LegacyUI()));
+            Form = new frmMain(Program.Init(allArgs));
             Form.Show();
             Pump();
         }

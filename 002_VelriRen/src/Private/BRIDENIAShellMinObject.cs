@@ -16,6 +16,14 @@ namespace VelriRen.Private
             return BRIDENIAShellInstance.TWTX;
         }
 
+        /// <summary>The host's legacy UI; one for the process.</summary>
+        public static BRIDENIAShellLib.LegacyUI GetLegacyUI()
+        {
+            if (BRIDENIAShellInstance.LegacyUI == null)
+                BRIDENIAShellInstance.LegacyUI = new BRIDENIAShellLib.LegacyUI();
+            return BRIDENIAShellInstance.LegacyUI;
+        }
+
         /// <summary>Starts QuataDex.exe beside this assembly with the command line (and this
         /// process's predefined local INI).</summary>
         public static void RunQuataDex(string cmdLine)
