@@ -84,13 +84,7 @@ namespace QuataDex.Tests
             {
                 run.AnswerNextDialog(DialogResult.OK, f => QuataDexRun.PickFile(f, report));
                 run.Click("mnuOpenBRIDENIAReportFile");
-                QuataDexRun.Pump(500);
-                var started = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(p => p.All(char.IsDigit))
-                    .Select(p => Tuple.Create(p, File.Exists("/proc/" + p + "/cmdline") ? File.ReadAllText("/proc/" + p + "/cmdline") : ""))
-                    .Where(p => p.Item2.Contains("/twtreport:" + report)).ToList();
-                Assert.Single(started);
-                Assert.Contains("QuataDex.exe", started[0].Item2);
-                System.Diagnostics.Process.GetProcessById(int.Parse(started[0].Item1)).Kill();
+                Assert.Contains("/twtreport:" + report, QuataDexRun.StartedQuataDex("/twtreport:"));
             }
             string title = null;
             var timer = new Timer { Interval = 50 };

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -127,6 +128,18 @@ namespace QuataDex.Tests
                 timer.Stop();
                 return text;
             };
+        }
+
+        /// <summary>The command line of the QuataDex process this one started with the text, which is ended.</summary>
+        public static string StartedQuataDex(string text)
+        {
+            Pump(500);
+            var started = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(p => p.All(char.IsDigit))
+                .Select(p => Tuple.Create(p, File.Exists("/proc/" + p + "/cmdline") ? File.ReadAllText("/proc/" + p + "/cmdline") : ""))
+                .Where(p => p.Item2.Contains("QuataDex.exe") && p.Item2.Contains(text)).ToList();
+            Xunit.Assert.Single(started);
+            System.Diagnostics.Process.GetProcessById(int.Parse(started[0].Item1)).Kill();
+            return started[0].Item2.Replace('\0', ' ');
         }
 
         /// <summary>Types the file name into an open file dialog (Mono's) and clicks Open.</summary>

@@ -11,18 +11,6 @@ namespace QuataDex.Tests
         private static readonly string Url = new Uri(Path.Combine(QuataDexRun.DataFolder, "WebResource") + "/").AbsoluteUri;
         private static readonly string WebAts = frmMain.MakeWebATS_TWTSHELL_Run_url(Url);
 
-        /// <summary>The command line of the QuataDex process this one started with the text, which is ended.</summary>
-        internal static string StartedQuataDex(string text)
-        {
-            QuataDexRun.Pump(500);
-            var started = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(p => p.All(char.IsDigit))
-                .Select(p => Tuple.Create(p, File.Exists("/proc/" + p + "/cmdline") ? File.ReadAllText("/proc/" + p + "/cmdline") : ""))
-                .Where(p => p.Item2.Contains("QuataDex.exe") && p.Item2.Contains(text)).ToList();
-            Assert.Single(started);
-            System.Diagnostics.Process.GetProcessById(int.Parse(started[0].Item1)).Kill();
-            return started[0].Item2.Replace('\0', ' ');
-        }
-
         [Fact]
         public void OpenInternet_StartsQuataDexInWebATSMode_WhichSavesTheResourceWhenAsked()
         {
@@ -34,7 +22,7 @@ namespace QuataDex.Tests
                     ((frmOpenInternet)f).chkSave.Checked = true;
                 });
                 run.Press(Keys.Control | Keys.I);
-                Assert.Contains("/webats:" + WebAts + " /_webatsSave+ /localini:" + run.Ini, StartedQuataDex(WebAts));
+                Assert.Contains("/webats:" + WebAts + " /_webatsSave+ /localini:" + run.Ini, QuataDexRun.StartedQuataDex(WebAts));
             }
             using (var run = new QuataDexRun(null, "/webats:\"" + WebAts + "\"", "/_webatsSave+"))
             {
@@ -110,7 +98,7 @@ namespace QuataDex.Tests
             {
                 run.Get<CViewInfoRes>("viewInfoRes").List.Items[0].Selected = true;
                 run.Press(Keys.Enter);
-                StartedQuataDex(WebAts);
+                QuataDexRun.StartedQuataDex(WebAts);
             }
             string message = null;
             QuataDexRun.AnswerNextDialog(DialogResult.OK, f => message = f.Text, null);
