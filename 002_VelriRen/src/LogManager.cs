@@ -13,7 +13,7 @@ namespace VelriRen
             Console.Error.WriteLine(line);
             try
             {
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BRIDENIAShell");
+                string folder = VelriRen.Private.BRIDENIAShell_LocalIni.AppDataFolder;
                 Directory.CreateDirectory(folder);
                 File.AppendAllText(Path.Combine(folder, "VelriRen.log"), line + Environment.NewLine);
             }
