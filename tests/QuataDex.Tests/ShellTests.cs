@@ -148,10 +148,8 @@ namespace QuataDex.Tests
             var root = entry.MainForm.GetRootPanel;
             entry.MainForm.Show();
             entry.StartPhoenix();
-            Assert.Equal(2, root.Controls.Count);
-            Assert.Equal(0, root.Controls.GetChildIndex(root.Controls[0]));
-            Assert.IsNotType<DisplayPanel>(root.Controls[0]);
-            root.Controls.Remove(entry.MainForm.PanelDisplay);
+            Assert.Single(root.Controls);
+            Assert.Same(root.Controls[0], entry.MainForm.PanelDisplay.Parent);
             entry.DonePhoenix();
             Assert.Single(root.Controls);
             Assert.Same(entry.MainForm.PanelDisplay, root.Controls[0]);

@@ -87,6 +87,7 @@ namespace BRIDENIAShell
         public void StartPhoenix()
         {
             m_Phoenix = new Phoenix();
+            m_Phoenix.Controls.Add(m_MainForm.PanelDisplay); // the animation holds the display panel until DonePhoenix
             m_MainForm.InitPhoenix(m_Phoenix);
         }
 
