@@ -37,7 +37,7 @@ namespace QuataDex
             m_List.Columns.Add("Путь", 400);
             m_List.SelectedIndexChanged += (s, e) => OnSelectionChanged();
             m_List.DoubleClick += (s, e) => { if (DblClick != null && m_List.SelectedItems.Count > 0) DblClick(); };
-            m_List.PreviewKeyDown += (s, e) => { if (AxPreviewKeyDown != null) AxPreviewKeyDown(s, e); };
+            m_List.PreviewKeyDown += (s, e) => { if (AxPreviewKeyDown != null && !FindForm().KeyPreview) AxPreviewKeyDown(s, e); }; // a previewing form sees the key itself
             Controls.Add(m_List);
         }
 

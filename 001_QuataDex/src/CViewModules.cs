@@ -99,7 +99,7 @@ namespace QuataDex
             m_Tree.HideSelection = false;
             m_Tree.AfterSelect += (s, e) => OnSelectionChanged();
             m_Tree.NodeMouseDoubleClick += (s, e) => { if (SelectedModule != null && DblClick != null) DblClick(); };
-            m_Tree.PreviewKeyDown += (s, e) => { if (AxPreviewKeyDown != null) AxPreviewKeyDown(s, e); };
+            m_Tree.PreviewKeyDown += (s, e) => { if (AxPreviewKeyDown != null && !FindForm().KeyPreview) AxPreviewKeyDown(s, e); }; // a previewing form sees the key itself
             Controls.Add(m_Tree);
             LastSelectionInfo = string.Empty;
         }

@@ -37,6 +37,22 @@ namespace QuataDex.Tests
         }
 
         [Fact]
+        public void ShiftF2_TypedIntoTheResourceList_OpensTheLaunchFormOnce()
+        {
+            using (var run = new QuataDexRun(null))
+            {
+                var list = run.Get<CViewInfoRes>("viewInfoRes").List;
+                list.Items[0].Selected = true;
+                list.Focus();
+                var first = run.AnswerNextDialog(DialogResult.Cancel);
+                var second = run.AnswerNextDialog(DialogResult.Cancel);
+                QuataDexRun.PressAsUser(0xffe1, 0xffbf); // Shift_L, F2
+                Assert.StartsWith("Администратор", first());
+                Assert.Null(second());
+            }
+        }
+
+        [Fact]
         public void PasswordPack_IsHandedToTheProtection_RefusalShown_CancelDoesNothing()
         {
             using (var run = new QuataDexRun(null))

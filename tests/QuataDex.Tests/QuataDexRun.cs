@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -82,6 +83,28 @@ namespace QuataDex.Tests
             if (!handled && !e.Handled)
                 typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { keys });
             Pump();
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool press, UIntPtr delay);
+
+        /// <summary>Keys (X keysyms) held down in order on the display and let go, as the user
+        /// types them into the focused control, then handled by a message loop as Application.Run's.</summary>
+        public static void PressAsUser(params int[] keysyms)
+        {
+            IntPtr display = XOpenDisplay(null);
+            foreach (int keysym in keysyms)
+                XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)keysym), true, UIntPtr.Zero);
+            foreach (int keysym in Enumerable.Reverse(keysyms))
+                XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)keysym), false, UIntPtr.Zero);
+            XCloseDisplay(display);
+            var loop = new ApplicationContext();
+            var timer = new System.Windows.Forms.Timer { Interval = 700 };
+            timer.Tick += delegate { timer.Stop(); loop.ExitThread(); };
+            timer.Start();
+            Application.Run(loop);
         }
 
         /// <summary>Answers the next modal dialog with the result, after letting set it up; returns
