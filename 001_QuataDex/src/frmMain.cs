@@ -2017,7 +2017,7 @@ namespace QuataDex
             // mnuLoadAppDataForAll
             // 
             this.mnuLoadAppDataForAll.Name = "mnuLoadAppDataForAll";
-            this.mnuLoadAppDataForAll.ShortcutKeys = System.Windows.Forms.Keys.F6;
+            this.mnuLoadAppDataForAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F6)));
             this.mnuLoadAppDataForAll.Size = new System.Drawing.Size(675, 26);
             this.mnuLoadAppDataForAll.Text = "Для любого модуля из этого ресурса - загрузить дополнительные данные из отчета…";
             this.mnuLoadAppDataForAll.Click += new System.EventHandler(this.mnuLoadAppDataForAll_Click);

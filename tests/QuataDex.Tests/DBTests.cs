@@ -130,7 +130,7 @@ namespace QuataDex.Tests
                                 Path.Combine(QuataDexRun.Reports, "pump-1.BRIDENIAReport") + "\" /localini:\"" + run.Ini + "\"\"", run.Log.ToString());
 
                 run.AnswerNextDialog(DialogResult.OK, f => { listed = Listed(f); Choose("Журнал за декабрь")(f); });
-                run.Press(Keys.F6);
+                run.Press(Keys.Shift | Keys.F6);
                 Assert.Equal(2, listed.Length);
                 Assert.Contains("\"" + Path.Combine(QuataDexRun.Resource1, "journal.rdr") + "\" /appdata:", run.Log.ToString());
             }
