@@ -453,7 +453,7 @@ namespace QuataDex
             CloseModIndexAndCancelFilter();
         }
 
-        private void mnuToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuExitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -1711,7 +1711,7 @@ namespace QuataDex
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             this.mainMenu = new System.Windows.Forms.MenuStrip();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.FileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuRefresh = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuModListSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuModListShowModIds = new System.Windows.Forms.ToolStripMenuItem();
@@ -1748,7 +1748,7 @@ namespace QuataDex
             this.mnuModuleCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuLog = new System.Windows.Forms.ToolStripMenuItem();
-            this.ProtectionЗащитаToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ProtectionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFindKey = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuKeyParams = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
@@ -1823,10 +1823,10 @@ namespace QuataDex
             this.mainMenu.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.mainMenu.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem2,
+            this.FileToolStripMenuItem,
             this.базаДанныхПользователейToolStripMenuItem,
             this.AdminToolStripMenuItem,
-            this.ProtectionЗащитаToolStripMenuItem,
+            this.ProtectionToolStripMenuItem,
             this.HelpToolStripMenuItem});
             this.mainMenu.Location = new System.Drawing.Point(0, 0);
             this.mainMenu.Name = "mainMenu";
@@ -1835,9 +1835,9 @@ namespace QuataDex
             this.mainMenu.TabIndex = 0;
             this.mainMenu.Text = "menuStrip1";
             // 
-            // toolStripMenuItem2
+            // FileToolStripMenuItem
             // 
-            this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.FileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuRefresh,
             this.mnuModListSettings,
             this.mnuFindModule,
@@ -1850,9 +1850,9 @@ namespace QuataDex
             this.mnuWebAts_LoadAll,
             this.toolStripMenuItem3,
             this.mnuExitToolStripMenuItem});
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(57, 21);
-            this.toolStripMenuItem2.Text = "Файл";
+            this.FileToolStripMenuItem.Name = "FileToolStripMenuItem";
+            this.FileToolStripMenuItem.Size = new System.Drawing.Size(57, 21);
+            this.FileToolStripMenuItem.Text = "Файл";
             // 
             // mnuRefresh
             // 
@@ -1976,7 +1976,7 @@ namespace QuataDex
             this.mnuExitToolStripMenuItem.ShortcutKeyDisplayString = "Alt+F4";
             this.mnuExitToolStripMenuItem.Size = new System.Drawing.Size(517, 26);
             this.mnuExitToolStripMenuItem.Text = "Выход";
-            this.mnuExitToolStripMenuItem.Click += new System.EventHandler(this.mnuToolStripMenuItem_Click);
+            this.mnuExitToolStripMenuItem.Click += new System.EventHandler(this.mnuExitToolStripMenuItem_Click);
             // 
             // базаДанныхПользователейToolStripMenuItem
             // 
@@ -2149,9 +2149,9 @@ namespace QuataDex
             this.mnuLog.Text = "Журнал...";
             this.mnuLog.Click += new System.EventHandler(this.mnuLog_Click);
             // 
-            // ProtectionЗащитаToolStripMenuItem
+            // ProtectionToolStripMenuItem
             // 
-            this.ProtectionЗащитаToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ProtectionToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuFindKey,
             this.mnuKeyParams,
             this.toolStripMenuItem1,
@@ -2159,9 +2159,9 @@ namespace QuataDex
             this.mnuBRIDENIALicPack,
             this.toolStripMenuItem4,
             this.mnuKeyUtils});
-            this.ProtectionЗащитаToolStripMenuItem.Name = "ProtectionЗащитаToolStripMenuItem";
-            this.ProtectionЗащитаToolStripMenuItem.Size = new System.Drawing.Size(153, 21);
-            this.ProtectionЗащитаToolStripMenuItem.Text = "Аппаратная защита";
+            this.ProtectionToolStripMenuItem.Name = "ProtectionToolStripMenuItem";
+            this.ProtectionToolStripMenuItem.Size = new System.Drawing.Size(153, 21);
+            this.ProtectionToolStripMenuItem.Text = "Аппаратная защита";
             // 
             // mnuFindKey
             // 
@@ -2820,7 +2820,7 @@ namespace QuataDex
 
         private System.Windows.Forms.ToolStripMenuItem AdminToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnuAdmin;
-        private System.Windows.Forms.ToolStripMenuItem ProtectionЗащитаToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ProtectionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnuFindKey;
         private System.Windows.Forms.ToolStripMenuItem mnuKeyParams;
         private System.Windows.Forms.ToolStripMenuItem mnuKeyPasswords;
@@ -2831,7 +2831,7 @@ namespace QuataDex
         private System.Windows.Forms.ToolStripMenuItem mnuTS;
         private System.Windows.Forms.StatusStrip mainStatusBar;
         private System.Windows.Forms.ToolStripStatusLabel tsReleaseCap;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem FileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnuExitToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem3;
         private System.Windows.Forms.ToolStripMenuItem mnuRunModule;
