@@ -973,7 +973,7 @@ namespace QuataDex
                     break;
                 case ViewMode_t.Modules:
                     // Enter in the search box runs the search instead of the module.
-                    if ((tbTxtFind.Selected))
+                    if (tbTxtFind.Selected)
                     {
                         tbDoFind_ButtonClick(sender, e);
                         break;
@@ -991,7 +991,7 @@ namespace QuataDex
                 case ViewMode_t.Modules:
                     // Esc in the search box only returns focus to the tree. Esc in the resource
                     // list does nothing.
-                    if ((tbTxtFind.Selected))
+                    if (tbTxtFind.Selected)
                     {
                         viewModules.Focus();
                         break;

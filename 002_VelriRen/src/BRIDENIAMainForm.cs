@@ -239,7 +239,7 @@ namespace VelriRen
                     Keyboard.RaiseGlobalPreviewKey(KeyDown, this, KeyData);
 
                     // if not handled, check the page-level event as well
-                    IsRequired_PreviewBRIDENIAMainFormKey = true && (!KeyData.Handled) && BRIDENIAPageControlBase.CanRaisePreviewBRIDENIAMainFormKey(KeyDown, MainFrameIsActive, m_ActiveControl_BRIDENIAPageControlBase);
+                    IsRequired_PreviewBRIDENIAMainFormKey = !KeyData.Handled && BRIDENIAPageControlBase.CanRaisePreviewBRIDENIAMainFormKey(KeyDown, MainFrameIsActive, m_ActiveControl_BRIDENIAPageControlBase);
                 }
 
                 // Both handlers share one KeyEventArgs, so Handled set by either of them leads to
